@@ -58,11 +58,11 @@ namespace dynamicseries
                     tableProperty.Add(newProperty);
                 }
                 //generates the associated IL code
-                Type oilsiteObject = dynamicType.GenerateType(tableProperty);
+                Type rowType = dynamicType.GenerateType(tableProperty);
                 //create the list that will hold the rows
                 Type listType = typeof(List<>);
                 Type[] temp = new Type[1];
-                temp[0] = oilsiteObject;
+                temp[0] = rowType;
                 // The list is built as List of the generated type so its items are strongly typed
                 // for the data source.
                 Type constructedListType = listType.MakeGenericType(temp);
@@ -73,12 +73,12 @@ namespace dynamicseries
                 {
                     // Each row becomes a new instance of the generated type; properties not set
                     // below keep their type's default value.
-                    object rowItem = Activator.CreateInstance(oilsiteObject);
+                    object rowItem = Activator.CreateInstance(rowType);
                     foreach (DataColumn column in table.Columns)
                     {
                         // GetProperty by column name only finds a match because the generated type
                         // was built from these same column names.
-                        PropertyInfo propertyInfo = oilsiteObject.GetProperty(column.ColumnName);
+                        PropertyInfo propertyInfo = rowType.GetProperty(column.ColumnName);
                         // DBNull cannot be assigned to a typed property, so empty cells are
                         // skipped and the property keeps its default.
                         if (row[column] != System.DBNull.Value)
@@ -107,7 +107,7 @@ namespace dynamicseries
                 foreach (DataColumn column in table.Columns)
                 {
                     //config the hierarchy
-                    HierarchyDescriptor name = new HierarchyDescriptor()
+                    HierarchyDescriptor hierarchy = new HierarchyDescriptor()
                     {
                         SourcePropertyName = column.ColumnName
                     };
@@ -122,9 +122,9 @@ namespace dynamicseries
                         LevelName = column.ColumnName,
                         LevelExpressionPath = column.ColumnName
                     };
-                    name.LevelDescriptors.Add(level1);
-                    name.LevelDescriptors.Add(level2);
-                    dataSource.HierarchyDescriptors.Add(name);
+                    hierarchy.LevelDescriptors.Add(level1);
+                    hierarchy.LevelDescriptors.Add(level2);
+                    dataSource.HierarchyDescriptors.Add(hierarchy);
                     // Only columns whose name contains "Column" become summed measures; every
                     // other column is a dimension only.
                     if (column.ColumnName.Contains("Column"))
