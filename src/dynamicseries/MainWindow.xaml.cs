@@ -60,12 +60,9 @@ namespace dynamicseries
                 //generates the associated IL code
                 Type rowType = dynamicType.GenerateType(tableProperty);
                 //create the list that will hold the rows
-                Type listType = typeof(List<>);
-                Type[] temp = new Type[1];
-                temp[0] = rowType;
                 // The list is built as List of the generated type so its items are strongly typed
                 // for the data source.
-                Type constructedListType = listType.MakeGenericType(temp);
+                Type constructedListType = typeof(List<>).MakeGenericType(rowType);
                 IList tableList = (IList)Activator.CreateInstance(constructedListType);
 
                 //fill the list
